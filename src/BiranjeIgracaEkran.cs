@@ -67,7 +67,18 @@ public class BiranjeIgracaEkran : MonoBehaviour
 
 			if (rez == rez1)
 			{
-
+				//Izabrani teniser je onaj dodirnut u dijalogu koji je upaljen
+				string[] kljucevi = {KONSTANTE.kljuc_ime_izabranog_prvog_igraca, KONSTANTE.kljuc_ime_izabranog_drugog_igraca,
+					KONSTANTE.kljuc_ime_izabranog_treceg_igraca, KONSTANTE.kljuc_ime_izabranog_cetvrtog_igraca};
+				for (int i =0 ; i < 4; i++) {
+					Transform teniseri = BiranjeIgraca[i].transform.FindChild("Dijalog").transform.FindChild("Teniseri");
+					for (int r =0 ; r < teniseri.childCount; r++) {
+						if (teniseri.gameObject.activeInHierarchy && teniseri.GetChild(r).FindChild(rez) != null)
+						{
+							PlayerPrefs.SetString(kljucevi[i], rez);
+						}
+					}
+				}
 			}
 		}
 		

@@ -34,6 +34,14 @@ public class XMLParserGamePlay : MonoBehaviour
 		}
 		
 	}
+	//Pocetni jezik, samo ako jos nijedan nije izabran
+	public void SetujJezikInicijalno(string pocetniJezik)
+	{
+		if(!PlayerPrefs.HasKey(KONSTANTE.kljuc_jezik_igre))
+		{
+			PromeniJezik(pocetniJezik);
+		}
+	}
 	//Start.........
 
 	// Use this for initialization

@@ -18,6 +18,10 @@ public class kontrole : MonoBehaviour {
 			GameObject.Find("Reklame").SendMessage("PustiInterstitial",KONSTANTE.ChartBoostLokacijaHomeScreenEkran);
 			Debug.Log("---------->Zove Reklame iz Kontrola za argument "+KONSTANTE.ChartBoostLokacijaHomeScreenEkran);
 		}
+		else
+		{
+			PlayerPrefs.SetInt(KONSTANTE.kljuc_broj_ulaza_u_aplikaciju,PlayerPrefs.GetInt(KONSTANTE.kljuc_broj_ulaza_u_aplikaciju)+1);
+		}
 
 		usaoIzDrugeSceneUPrvu=true;
         GameObject.Find("XmlParser").SendMessage("SetujJezikInicijalno","Engleski");
@@ -28,6 +32,13 @@ public class kontrole : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
+	}
+
+	//IZABRAN BROJ IGRACA NA GLAVNOM EKRANU (2, 3 ILI 4).....
+	public void IzabranBrojIgraca(int brojIgraca)
+	{
+		PlayerPrefs.SetInt(KONSTANTE.kljuc_izabran_broj_igraca,brojIgraca);
+		UpaliEkran(1);
 	}
 
 	//FUNKCIJA ZA UPALJIVANJE JOP NEKOG EKRANA.....
