@@ -184,11 +184,11 @@ public static class Scene
 		animacija.DodajStanje(KONSTANTE.ImeAnimacijeHit, 0.4f);
 		telo.AddComponent<CapsuleCollider>();
 		telo = N("Telo", telo);
-		N("teniser-telo", telo);
-		N("teniser-ruka", N("Ruka", telo));
+		N("teniser-telo", telo).AddComponent<InicijalnaPoza>();
+		N("teniser-ruka", N("Ruka", telo)).AddComponent<InicijalnaPoza>();
 		GameObject reket = N("ReketParent", telo);
 		reket.AddComponent<CapsuleCollider>();
-		N("teniser-reket", N("Reket", reket));
+		N("teniser-reket", N("Reket", reket)).AddComponent<InicijalnaPoza>();
 	}
 
 	static void JednostavnaIgra()

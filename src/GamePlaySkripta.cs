@@ -759,6 +759,7 @@ public class GamePlaySkripta : MonoBehaviour {
 		bool prikazaoRateDijalog = PlayerPrefs.HasKey (KONSTANTE.kljuc_pusten_rate_dijalog);
 		if (brojSesije >= KONSTANTE.brojSesijaZarate && !prikazaoRateDijalog) {
 			rateDijalog.SetActive (true);
+			PlayerPrefs.SetInt (KONSTANTE.kljuc_pusten_rate_dijalog, 1);
 		} else {
 			GameObject.Find ("Reklame").SendMessage ("PustiInterstitial",KONSTANTE.ChartBoostLokacijaGameOver);
 		}
