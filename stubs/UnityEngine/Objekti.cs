@@ -151,7 +151,6 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -281,7 +280,7 @@ namespace UnityEngine
 		// tacka ekrana je ista x, y tacka sveta
 		public Ray ScreenPointToRay(Vector3 tacka)
 		{
-			return new Ray(tacka, Vector3.forward);
+			return new Ray { origin = tacka };
 		}
 	}
 }
