@@ -15,7 +15,7 @@ public class XMLParserGamePlay : MonoBehaviour
 	public Font obicanFont;
 	public Material obicanMaterial;
 	//velicine Tekstova (scala texta)......
-	private float[] velicine;
+	private Vector3[] velicine;
 	
 	//Brojke za tekstove.....
 	private int[] brojkeZaTekstove=new int[]{40,41,40,41,42,
@@ -67,14 +67,24 @@ public class XMLParserGamePlay : MonoBehaviour
 		doc.LoadXml(aset.ToString());
 		XmlNode root = doc.FirstChild;
 
+		//pocetne velicine se pamte samo prvi put, da se skala ne bi mnozila na vec promenjenu
+		if(velicine==null)
+		{
+			velicine=new Vector3[brojkeZaTekstove.Length];
+			for(int j=0;j<brojkeZaTekstove.Length;j++)
+			{
+				velicine[j]=Tekstovi[j].transform.localScale;
+			}
+		}
+
 		for(int j=0;j<brojkeZaTekstove.Length;j++)
 		{
 			Tekstovi[j].text=root.ChildNodes[brojkeZaTekstove[j]].InnerText;
 
-			scala= float.Parse(root.ChildNodes[brojkeZaTekstove[j]].Attributes[0].Value.ToString());
-			promenjenaScala.x=Tekstovi[j].transform.localScale.x*scala;
-			promenjenaScala.y=Tekstovi[j].transform.localScale.y*scala;
-			promenjenaScala.z=Tekstovi[j].transform.localScale.z*scala;
+			scala= float.Parse(root.ChildNodes[brojkeZaTekstove[j]].Attributes[0].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture);
+			promenjenaScala.x=velicine[j].x*scala;
+			promenjenaScala.y=velicine[j].y*scala;
+			promenjenaScala.z=velicine[j].z*scala;
 			Tekstovi[j].transform.localScale=promenjenaScala;
 
 		}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -89,6 +90,8 @@ public class MeniTestovi : Osnova
 	public void Arapski_OblikovanObrnutSaSkalomIOstajeZaSledeciUlaz()
 	{
 		const string kasnije = "\uFE8E\uFED8\uFEA3\uFE8E\uFEDF";
+		// uredjaj sa decimalnim zarezom: skala iz XML-a ostaje 0.9
+		CultureInfo.CurrentCulture = new CultureInfo("sr-Latn-RS");
 		K("poruka XmlParser PromeniJezik Arapski");
 		TextMesh tekst = G("XmlParser/Tekst24").GetComponent<TextMesh>();
 		Assert.Equal(kasnije, tekst.text);
@@ -109,5 +112,6 @@ public class MeniTestovi : Osnova
 		K("poruka XmlParser PromeniJezik Engleski");
 		Assert.Equal("PLAYER 1", tekst.text);
 		Assert.Equal("Obican", tekst.font.name);
+		Assert.Equal(1f, G("XmlParser/Tekst22").transform.localScale.x, 4);
 	}
 }
