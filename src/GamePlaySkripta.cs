@@ -41,7 +41,7 @@ public class GamePlaySkripta : MonoBehaviour {
 		GameObject animacijaNakonStisnutogPlay = ekrani.transform.FindChild("PlayButton").gameObject;
 		GameObject dijalogZaPobedu = ekrani.transform.FindChild("DijalogPobeda").gameObject;
 		GameObject AnimacijaStart = ekrani.transform.FindChild("AnimacijaZaPocetakIgre").gameObject;
-		bool pustenaAnimacijaBrojanja = AnimacijaStart.GetComponent<Animation>().IsPlaying("AnimOdbrojavanje");
+		bool pustenaAnimacijaBrojanja = AnimacijaStart.GetComponent<Animation>().IsPlaying(KONSTANTE.ImeAnimacijeOdbrojavanje);
 		//-------Dugmici i Dijalozi-----------
 		if (pauseStatus) { //Kad aplikacija iska
 			if (!dugmicPauza.activeInHierarchy && !animacijaNakonStisnutogPlay.activeInHierarchy && !dijalogZaPobedu.activeInHierarchy
@@ -515,12 +515,12 @@ public class GamePlaySkripta : MonoBehaviour {
 		pogasiColidereButtona(igracHolder);
 		//***********ANIM FINAL
 		GameObject Teniser = igracZaBrisanje.transform.FindChild("Teniser").gameObject;
-		((Collider)Teniser.GetComponent<CapsuleCollider>()).enabled = false;
+		Teniser.GetComponent<CapsuleCollider>().enabled = false;
 		GameObject Telo = Teniser.transform.FindChild("Telo").gameObject;
 		GameObject TenisTelo = Telo.transform.FindChild("teniser-telo").gameObject;
 		GameObject TenisRuka = Telo.transform.FindChild("Ruka").gameObject.transform.FindChild("teniser-ruka").gameObject;
 		GameObject Reket = Telo.transform.FindChild("ReketParent").gameObject;
-		((Collider)Reket.GetComponent<CapsuleCollider>()).enabled = false;
+		Reket.GetComponent<CapsuleCollider>().enabled = false;
 		GameObject TenisReket = Reket.transform.FindChild("Reket").gameObject.transform.FindChild("teniser-reket").gameObject;
 		//...........ANIM FINAL
 		igracZaBrisanje.GetComponent<Animation>().Play ("DuckIzgubioFinalnoAnim");
@@ -583,8 +583,8 @@ public class GamePlaySkripta : MonoBehaviour {
 			gameObject.transform.FindChild(go.transform.name).GetChild(0).gameObject;
 		GameObject skok = aktivnaPostavka.transform.FindChild("Kontrole").
 			gameObject.transform.FindChild(go.transform.name).GetChild(1).gameObject;
-		((Collider)udarac.GetComponent<BoxCollider>()).enabled = false;
-		((Collider)skok.GetComponent<BoxCollider>()).enabled = false;
+		udarac.GetComponent<BoxCollider>().enabled = false;
+		skok.GetComponent<BoxCollider>().enabled = false;
 		Color boja1 = udarac.transform.FindChild("pozadina").transform.GetChild(0).transform.GetComponent<SpriteRenderer>().color;
 		Color boja2 = skok.transform.FindChild("pozadina").transform.GetChild(0).transform.GetComponent<SpriteRenderer>().color;
 		udarac.transform.FindChild("pozadina").transform.GetChild(0).transform.GetComponent<SpriteRenderer>().color = 
