@@ -41,7 +41,7 @@ public class BiranjeIgracaEkran : MonoBehaviour
 		{
 			if (Komunikacija.prikazanChartboost == false)
 			{
-				GameObject.Find("Ekrani").SendMessage("UpaliEkran",int.Parse("0"));
+				GameObject.Find("Ekrani").SendMessage("UpaliEkran",0);
 			}
 			else
 			{

@@ -81,7 +81,7 @@ public class XMLParserGamePlay : MonoBehaviour
 		{
 			Tekstovi[j].text=root.ChildNodes[brojkeZaTekstove[j]].InnerText;
 
-			scala= float.Parse(root.ChildNodes[brojkeZaTekstove[j]].Attributes[0].Value.ToString(),System.Globalization.CultureInfo.InvariantCulture);
+			scala= float.Parse(root.ChildNodes[brojkeZaTekstove[j]].Attributes[0].Value,System.Globalization.CultureInfo.InvariantCulture);
 			promenjenaScala.x=velicine[j].x*scala;
 			promenjenaScala.y=velicine[j].y*scala;
 			promenjenaScala.z=velicine[j].z*scala;
