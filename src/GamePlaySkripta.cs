@@ -282,117 +282,117 @@ public class GamePlaySkripta : MonoBehaviour {
 		else if(redniBrIgraca == 4){pritisnutoHitP4 = false;}
 	}
 	public void OkreniIgrace(string imecld){
-		float mu1 = 0;
-		float mu2 = 0;
-		float mu3 = 0;
-		float mu4 = 0;		
+		float rotacija1 = 0;
+		float rotacija2 = 0;
+		float rotacija3 = 0;
+		float rotacija4 = 0;		
 		if (brojIgraca == 2) {
 			if (SkriptaLeteciObjekat.smerLoptice > 0) { //Desno
 				if (imecld.Contains ("P1Iznad")) {
-					mu1 = 180f;
-					mu2 = 180f;
-					podesiRotaciju ("Player1", mu1);
-					podesiRotaciju ("Player2", mu2);
+					rotacija1 = 180f;
+					rotacija2 = 180f;
+					podesiRotaciju ("Player1", rotacija1);
+					podesiRotaciju ("Player2", rotacija2);
 				} else if (imecld.Contains ("P2Iznad")) {
-					mu1 = 0;
-					mu2 = 0;
-					podesiRotaciju ("Player1", mu1);
-					podesiRotaciju ("Player2", mu2);
+					rotacija1 = 0;
+					rotacija2 = 0;
+					podesiRotaciju ("Player1", rotacija1);
+					podesiRotaciju ("Player2", rotacija2);
 				}
 			} else if (imecld.Contains ("P1")) {
-				mu1 = 0;
-				mu2 = 0;
-				podesiRotaciju ("Player1", mu1);
-				podesiRotaciju ("Player2", mu2);
+				rotacija1 = 0;
+				rotacija2 = 0;
+				podesiRotaciju ("Player1", rotacija1);
+				podesiRotaciju ("Player2", rotacija2);
 			} else if (imecld.Contains ("P2")) {
-				mu1 = 180f;
-				mu2 = 180f;
-				podesiRotaciju ("Player1", mu1);
-				podesiRotaciju ("Player2", mu2);
+				rotacija1 = 180f;
+				rotacija2 = 180f;
+				podesiRotaciju ("Player1", rotacija1);
+				podesiRotaciju ("Player2", rotacija2);
 			}
 		} else if (brojIgraca == 3) {
 			if (SkriptaLeteciObjekat.smerLoptice > 0) { //Desno
 				if (imecld.Contains ("P1Iznad")) {
-					mu1 = 180f;
-					podesiRotaciju ("Player1", mu1);
+					rotacija1 = 180f;
+					podesiRotaciju ("Player1", rotacija1);
 				} else if (imecld.Contains ("P1Preko")) {
-					mu1 = 0;
-					podesiRotaciju ("Player1", mu1);
+					rotacija1 = 0;
+					podesiRotaciju ("Player1", rotacija1);
 				} else if (imecld.Contains ("P2Iznad")) {
-					mu2 = 180f;
-					podesiRotaciju ("Player2", mu2);
+					rotacija2 = 180f;
+					podesiRotaciju ("Player2", rotacija2);
 				} else if (imecld.Contains ("P2Preko")) {
-					mu2 = 0;
-					podesiRotaciju ("Player2", mu2);
+					rotacija2 = 0;
+					podesiRotaciju ("Player2", rotacija2);
 				} else if (imecld.Contains ("P3Iznad")) {
-					mu3 = 0;
-					podesiRotaciju ("Player3", mu3);
+					rotacija3 = 0;
+					podesiRotaciju ("Player3", rotacija3);
 				} else if (imecld.Contains ("P3Preko")) {
-					mu3 = 180f;
-					podesiRotaciju ("Player3", mu3);
+					rotacija3 = 180f;
+					podesiRotaciju ("Player3", rotacija3);
 				}
 			} else if (imecld.Contains ("P1Iznad")) {
-				mu1 = 0;
-				podesiRotaciju ("Player1", mu1);
+				rotacija1 = 0;
+				podesiRotaciju ("Player1", rotacija1);
 			} else if (imecld.Contains ("P1Preko")) {
-				mu1 = 180f;
-				podesiRotaciju ("Player1", mu1);
+				rotacija1 = 180f;
+				podesiRotaciju ("Player1", rotacija1);
 			} else if (imecld.Contains ("P2Iznad")) {
-				mu2 = 0;
-				podesiRotaciju ("Player2", mu2);
+				rotacija2 = 0;
+				podesiRotaciju ("Player2", rotacija2);
 			} else if (imecld.Contains ("P2Preko")) {
-				mu2 = 180f;
-				podesiRotaciju ("Player2", mu2);
+				rotacija2 = 180f;
+				podesiRotaciju ("Player2", rotacija2);
 			} else if (imecld.Contains ("P3Iznad")) {
-				mu3 = 180f;
-				podesiRotaciju ("Player3", mu3);
+				rotacija3 = 180f;
+				podesiRotaciju ("Player3", rotacija3);
 			} else if (imecld.Contains ("P3Preko")) {
-				mu3 = 0;
-				podesiRotaciju ("Player3", mu3);
+				rotacija3 = 0;
+				podesiRotaciju ("Player3", rotacija3);
 			}
 		} else if (brojIgraca == 4) {
 			if (SkriptaLeteciObjekat.smerLoptice > 0) { //Desno
 				if (imecld.Contains ("P1Iznad")) {
-					mu1 = 180f;
-					mu3 = 180f;
-					podesiRotaciju ("Player1", mu1);
-					podesiRotaciju ("Player3", mu3);
+					rotacija1 = 180f;
+					rotacija3 = 180f;
+					podesiRotaciju ("Player1", rotacija1);
+					podesiRotaciju ("Player3", rotacija3);
 				} else if (imecld.Contains ("P2Iznad")) {
-					mu2 = 180f;
-					mu4 = 0;
-					podesiRotaciju ("Player2", mu2);
-					podesiRotaciju ("Player4", mu4);
+					rotacija2 = 180f;
+					rotacija4 = 0;
+					podesiRotaciju ("Player2", rotacija2);
+					podesiRotaciju ("Player4", rotacija4);
 				} else if (imecld.Contains ("P3Iznad")) {
-					mu1 = 0;
-					mu3 = 0;
-					podesiRotaciju ("Player1", mu1);
-					podesiRotaciju ("Player3", mu3);
+					rotacija1 = 0;
+					rotacija3 = 0;
+					podesiRotaciju ("Player1", rotacija1);
+					podesiRotaciju ("Player3", rotacija3);
 				} else if (imecld.Contains ("P4Iznad")) {
-					mu2 = 0;
-					mu4 = 180f;
-					podesiRotaciju ("Player2", mu2);
-					podesiRotaciju ("Player4", mu4);
+					rotacija2 = 0;
+					rotacija4 = 180f;
+					podesiRotaciju ("Player2", rotacija2);
+					podesiRotaciju ("Player4", rotacija4);
 				}
 			}else if (imecld.Contains ("P1Iznad")) {
-				mu1 = 0;
-				mu3 = 0;
-				podesiRotaciju ("Player1", mu1);
-				podesiRotaciju ("Player3", mu3);
+				rotacija1 = 0;
+				rotacija3 = 0;
+				podesiRotaciju ("Player1", rotacija1);
+				podesiRotaciju ("Player3", rotacija3);
 			} else if (imecld.Contains ("P2Iznad")) {
-				mu2 = 0;
-				mu4 = 180f;
-				podesiRotaciju ("Player2", mu2);
-				podesiRotaciju ("Player4", mu4);
+				rotacija2 = 0;
+				rotacija4 = 180f;
+				podesiRotaciju ("Player2", rotacija2);
+				podesiRotaciju ("Player4", rotacija4);
 			} else if (imecld.Contains ("P3Iznad")) {
-				mu1 = 180f;
-				mu3 = 180f;
-				podesiRotaciju ("Player1", mu1);
-				podesiRotaciju ("Player3", mu3);
+				rotacija1 = 180f;
+				rotacija3 = 180f;
+				podesiRotaciju ("Player1", rotacija1);
+				podesiRotaciju ("Player3", rotacija3);
 			} else if (imecld.Contains ("P4Iznad")) {
-				mu2 = 180f;
-				mu4 = 0;
-				podesiRotaciju ("Player2", mu2);
-				podesiRotaciju ("Player4", mu4);
+				rotacija2 = 180f;
+				rotacija4 = 0;
+				podesiRotaciju ("Player2", rotacija2);
+				podesiRotaciju ("Player4", rotacija4);
 			}
 		}
 	}
@@ -595,9 +595,9 @@ public class GamePlaySkripta : MonoBehaviour {
 	}
 	public void pokreniLetecuKrofnu(){
 		string animacijaZaKrofnu = KONSTANTE.ImeAnimacijeRotacijaLetecegObjekta;
-		GameObject krfonObj = GameObject.Find("KrofnaP");
-		krfonObj.GetComponent<Animation> () [animacijaZaKrofnu].speed = krfonObj.GetComponent<Animation> () [animacijaZaKrofnu].speed * SkriptaLeteciObjekat.smerLoptice;
-		krfonObj.GetComponent<Animation>().Play(animacijaZaKrofnu);
+		GameObject krofnaObj = GameObject.Find("KrofnaP");
+		krofnaObj.GetComponent<Animation> () [animacijaZaKrofnu].speed = krofnaObj.GetComponent<Animation> () [animacijaZaKrofnu].speed * SkriptaLeteciObjekat.smerLoptice;
+		krofnaObj.GetComponent<Animation>().Play(animacijaZaKrofnu);
 	}
 	
 	//Metode za Pauznu Stranicu
