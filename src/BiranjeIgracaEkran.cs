@@ -305,26 +305,26 @@ public class BiranjeIgracaEkran : MonoBehaviour
 	public void PodesiIndikatoreIzabranihIgraca(int IndeksEkranaZaBiranjeIgraca)
 	{
 		bool popunio =false;
-		string izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali = string.Empty;
-		   GameObject ETIKETA_Teniseri = BiranjeIgraca[IndeksEkranaZaBiranjeIgraca].transform.FindChild( "Dijalog").transform.FindChild( "Teniseri").gameObject;
+		string izabraniTeniser = string.Empty;
+		   GameObject teniseri = BiranjeIgraca[IndeksEkranaZaBiranjeIgraca].transform.FindChild( "Dijalog").transform.FindChild( "Teniseri").gameObject;
 
 		   for (int i = IndeksEkranaZaBiranjeIgraca; i > 0; i--) {
 
-			izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali = pronadjiImeZapaljenjeIndikatora(i);
+			izabraniTeniser = pronadjiImeZapaljenjeIndikatora(i);
 			popunio = false;
 
 
-			popunio= SetujIndikatorIzabranogUredu( ETIKETA_Teniseri.transform.FindChild( "Prvi red").gameObject, izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali,i);
+			popunio= SetujIndikatorIzabranogUredu( teniseri.transform.FindChild( "Prvi red").gameObject, izabraniTeniser,i);
 			
 			if(popunio == true)
 				continue;
-			popunio = SetujIndikatorIzabranogUredu( ETIKETA_Teniseri.transform.FindChild( "Drugi red").gameObject, izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali,i);
+			popunio = SetujIndikatorIzabranogUredu( teniseri.transform.FindChild( "Drugi red").gameObject, izabraniTeniser,i);
 			if(popunio == true)
 				continue;
-			popunio = SetujIndikatorIzabranogUredu( ETIKETA_Teniseri.transform.FindChild( "Treci red").gameObject, izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali,i);
+			popunio = SetujIndikatorIzabranogUredu( teniseri.transform.FindChild( "Treci red").gameObject, izabraniTeniser,i);
 			if(popunio == true)
 				continue;
-			popunio = SetujIndikatorIzabranogUredu( ETIKETA_Teniseri.transform.FindChild( "Cetvrti red").gameObject, izabraniTenisertoKojeTrebaDaSePaliNaBiranjuKojeTrebaDaSePali,i);
+			popunio = SetujIndikatorIzabranogUredu( teniseri.transform.FindChild( "Cetvrti red").gameObject, izabraniTeniser,i);
 
 		}
 		
